@@ -1,0 +1,837 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+
+namespace Keikoku_Kitutuki_App
+{
+    public partial class MainForm : Form
+    {
+        /// <summary>
+        /// If nothing has arrived by this tick, the chosen port is taken to be wrong. The port is
+        /// closed and the screen reset, and the timer is stopped first so the message appears only
+        /// once.
+        /// </summary>
+        private void tm_recvflg_Tick(object sender, EventArgs e)
+        {
+            if (recv_flg == false)
+            {
+                /* データの転送 */
+                bt_send.Enabled = false;
+
+                /* タイマーの設定 */
+                tm_recvflg.Enabled = false;
+
+                /* 通信切断 */
+                serialPort.Close();
+                /* アンテナのアイコン取得 */
+                tm_antenna.Enabled = false;
+
+                /* 画面操作実行 */
+                bt_disconnect.Enabled = false;
+                bt_receive.Enabled = true;
+
+                /* 画面表示更新 */
+                pb_connctstate.Image = Properties.Resources.connect_off;
+                pb_M_antenna.Image = Keikoku_Kitutuki_App.Properties.Resources.LTE_antenna_00;
+                tm_anime_flg = 0;
+
+                /* Comポートと接続ボタンの起動設定 */
+                cb_Comport.Enabled = true;
+                // Connect stays disabled until a port is picked again;
+                // cb_Comport_SelectedIndexChanged turns it back on.
+                bt_connect.Enabled = false;
+
+                /* 画面操作更新 */
+                bt_disconnect.Enabled = false;
+                bt_receive.Enabled = false;
+                bt_send.Enabled = false;
+
+                /* メッセージを表示 */
+                MessageBox.Show("データが受信出来ません。\n接続先のCOMポートを見直してください。", "COM接続エラー");
+            }
+        }
+
+        private void cb_Comport_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Before start_flg is set, selection changes are ignored.
+            if (start_flg == true)
+            {
+                try
+                {
+                    // Any open port is closed so the next connect uses the newly chosen one.
+                    if (serialPort.IsOpen)
+                    {
+                        serialPort.Close();
+                    }
+                    bt_connect.Enabled = true;
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("選択したCOMポートが見つかりませんでした。", "COM選択エラー");
+                }
+            }
+        }
+
+        private void cb_Comport_DropDown(object sender, EventArgs e)
+        {
+            List<string> ComPorts = new List<string>(SerialPort.GetPortNames());
+
+            /* COMの選択肢項目を更新のために削除 */
+            this.cb_Comport.Items.Clear();
+
+            /* 一時的にCOMをリストに格納 */
+            foreach (string com in ComPorts)
+            {
+                this.cb_Comport.Items.Add(com);
+            }
+
+            /* 整列する */
+            ComPorts.Sort();
+        }
+
+        /* 半角英数記号フォーカスあり*/
+        private void StringData_Enter(object sender, EventArgs e)
+        {
+            if (sender.GetType() == typeof(System.Windows.Forms.TextBox))
+            {
+                System.Windows.Forms.TextBox tb = (System.Windows.Forms.TextBox)sender;
+                // Mode 0 is used on enter and mode 1 on leave. A return of 1 from mode 1 turns the
+                // field green.
+                data.CheckTextData(0, tb.Text);
+            }
+            else if (sender.GetType() == typeof(System.Windows.Forms.ComboBox))
+            {
+                ComboBox cb = (ComboBox)sender;
+                data.CheckTextData(0, cb.Text);
+            }
+            else if (sender.GetType() == typeof(System.Windows.Forms.NumericUpDown))
+            {
+                System.Windows.Forms.NumericUpDown cb = (System.Windows.Forms.NumericUpDown)sender;
+                data.CheckTextData(0, cb.Value.ToString());
+            }
+            else
+            {
+                // Anything that is not one of the three controls must be a string, so this handler
+                // can also be called directly with text. Any other sender type throws here.
+                string sd_data = (string)sender;
+                data.CheckTextData(0, sd_data);
+            }
+        }
+
+        /* 半角英数記号フォーカス無し */
+        private void StringData_Leave(object sender, EventArgs e)
+        {
+            if (sender.GetType() == typeof(System.Windows.Forms.TextBox))
+            {
+                System.Windows.Forms.TextBox tb = (System.Windows.Forms.TextBox)sender;
+                if (data.CheckTextData(1, tb.Text) == 1)
+                {
+                    tb.ForeColor = System.Drawing.Color.Green;
+                }
+            }
+            else if (sender.GetType() == typeof(System.Windows.Forms.ComboBox))
+            {
+                ComboBox cb = (ComboBox)sender;
+
+                if (data.CheckTextData(1, cb.Text) == 1)
+                {
+                    cb.ForeColor = System.Drawing.Color.Green;
+                }
+            }
+            else if (sender.GetType() == typeof(NumericUpDown))
+            {
+                System.Windows.Forms.NumericUpDown cb = (System.Windows.Forms.NumericUpDown)sender;
+
+                if (data.CheckTextData(1, cb.Value.ToString()) == 1)
+                {
+                    cb.ForeColor = System.Drawing.Color.Green;
+                }
+            }
+            else
+            {
+                string sd_data = (string)sender;
+                data.CheckTextData(1, sd_data);
+            }
+
+            // With an empty recvlist no threshold check runs. If recvlist[0] contains both "0" and
+            // "1", the 通知 branch wins.
+            if (recvlist.Count > 0) 
+            {
+                if (recvlist[0].Contains("0"))
+                {
+                    /* 通知 */
+                    error = threshcehck.ThresholdData(0, o_datalist, recvlist);
+                }
+                else if (recvlist[0].Contains("1"))
+                {
+                    /* 監視 */
+                    error = threshcehck.ThresholdData(1, k_datalist, recvlist);
+                }
+            }
+        }
+
+        private void StringData_Change(object sender, EventArgs e)
+        {
+            // This handler assumes a ComboBox sender; any other control throws on the cast.
+            System.Windows.Forms.ComboBox cb = (System.Windows.Forms.ComboBox)sender;
+
+            if (data.CheckTextData(1, cb.Text) == 1)
+            {
+                cb.ForeColor = System.Drawing.Color.Green;
+            }
+        }
+
+        private void ValueData_Change(object sender, EventArgs e)
+        {
+            System.Windows.Forms.NumericUpDown numeric = (System.Windows.Forms.NumericUpDown)sender;
+
+            if (data.CheckTextData(1, Convert.ToString(numeric.Value)) == 1)
+            {
+                numeric.ForeColor = System.Drawing.Color.Green;
+            }
+        }
+
+        /* 暗号化キーロード・セーブ フォーカスあり*/
+        private void Encryptionkey_Enter(object sender, EventArgs e)
+        {
+            System.Windows.Forms.TextBox tb = (System.Windows.Forms.TextBox)sender;
+
+            if (data.EncryptionkeyData(0, tb.Text) == 1)
+            {
+                tb.ForeColor = System.Drawing.Color.Green;
+            }
+        }
+
+        /* 暗号化キーロード・セーブ フォーカス無し*/
+        private void Encryptionkey_Leave(object sender, EventArgs e)
+        {
+            System.Windows.Forms.TextBox tb = (System.Windows.Forms.TextBox)sender;
+
+            if (data.EncryptionkeyData(1, tb.Text) == 1)
+            {
+                tb.ForeColor = System.Drawing.Color.Green;
+            }
+        }
+
+        /* TextBoxへキー入力された時に、数値以外に'.'が入力できないようにする */
+        private void tb_Digit04_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            /* 入力文字数を可変ベースに変更 */
+            int textInput = tb.Text.Length;
+            // MaxLength is set from the text before this key is applied. "12." allows one more
+            // character, as in "12.3"; otherwise the limit is 3, as in "123".
+            int tb_GetCode = tb.Text.IndexOf('.');
+
+            if (textInput == 3 && tb_GetCode == 2)
+            {
+                tb.MaxLength = 4;
+            }
+            else
+            {
+                tb.MaxLength = 3;
+            }
+
+            //文字を入力した時、'.'であるかの判定
+            if (e.KeyChar == '.' && tb.Text.IndexOf('.') < 0)
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+
+            // A plain '0'-'9' range is used here, so full-width digits are rejected. Other control
+            // keys, such as paste shortcuts, are rejected as well.
+            if (e.KeyChar < '0' || '9' < e.KeyChar)
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void tb_Digit02_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb2 = sender as TextBox;
+            tb2.MaxLength = 2;
+
+            // Every control character passes, backspace and clipboard shortcuts included.
+            if (Char.IsControl(e.KeyChar))
+            {
+
+                e.Handled = false;
+                return;
+            }
+
+            // Char.IsDigit accepts any Unicode decimal digit, not only '0'-'9'.
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void tb_Digit05_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            // A leading '-' takes one of the slots, so "-12345" and "12345" both fit.
+            if (tb.Text.IndexOf('-') >= 0)
+            {
+                tb.MaxLength = 6;
+            }
+            else
+            {
+                tb.MaxLength = 5;
+            }
+
+            // '-' is accepted only as the first character.
+            if (e.KeyChar == '-' && tb.Text.Length == 0)
+            {
+                e.Handled = false;
+                if (tb.Text.IndexOf('-') < 0)
+                {
+                    e.Handled = false;
+                    return;
+                }
+            }
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void tb_Digit06_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb3 = sender as TextBox;
+            tb3.MaxLength = 5;
+            if (Char.IsControl(e.KeyChar))
+            {
+
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void tb_Digit07_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb3 = sender as TextBox;
+            tb3.MaxLength = 4;
+            if (Char.IsControl(e.KeyChar))
+            {
+
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void tb_Digit08_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb3 = sender as TextBox;
+            tb3.MaxLength = 4;
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+            else if ((e.KeyChar == 0x61) || (e.KeyChar == 0x62) || (e.KeyChar == 0x63) || (e.KeyChar == 0x64) || (e.KeyChar == 0x65) || (e.KeyChar == 0x66) ||
+                (e.KeyChar == 0x41) || (e.KeyChar == 0x42) || (e.KeyChar == 0x43) || (e.KeyChar == 0x44) || (e.KeyChar == 0x45) || (e.KeyChar == 0x46))
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void tb_Digit09_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb4 = sender as TextBox;
+            tb4.MaxLength = 4;
+
+            // '-' can only be typed into an empty field.
+            if (e.KeyChar == '-' && tb4.Text.Length == 0)
+            {
+                e.Handled = false;
+                if (tb4.Text.IndexOf('-') < 0)
+                {
+                    e.Handled = false;
+                    return;
+                }
+            }
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+            // Digits are refused while the field is empty, so the text must start with '-', as in
+            // "-123" within the 4-character limit.
+            if (Char.IsDigit(e.KeyChar) && tb4.Text.Length != 0)
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void tb_Digit10_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            // Up to 32 hex digits: a-f, A-F and 0-9.
+            tb.MaxLength = 32;
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+            else if ((e.KeyChar == 0x61) || (e.KeyChar == 0x62) || (e.KeyChar == 0x63) || (e.KeyChar == 0x64) || (e.KeyChar == 0x65) || (e.KeyChar == 0x66) ||
+                (e.KeyChar == 0x41) || (e.KeyChar == 0x42) || (e.KeyChar == 0x43) || (e.KeyChar == 0x44) || (e.KeyChar == 0x45) || (e.KeyChar == 0x46))
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// On close, a disabled connect button is taken to mean a port is in use, so 'e' is sent
+        /// first to detach the device. Only NullReferenceException is caught, so any other error
+        /// from the send or the save still escapes.
+        /// </summary>
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                /* 切り離し */
+                if (bt_connect.Enabled != true)
+                {
+                    send_bytedata(Convert.ToByte('e'));
+                }
+
+                /* 通信先の名称を保存 */
+                Properties.Settings.Default.dich01_name = lb_InputConnectName.Text;
+                Properties.Settings.Default.doch01_name = lb_OutputConnectName.Text;
+
+                /* iniファイルの書き込み */
+                inifile.IniFileWrite(false);
+            }
+            catch (NullReferenceException)
+            {
+                Console.WriteLine("オブジェクトが存在しません。");
+            }
+        }
+
+        private void bt_logon_Click(object sender, EventArgs e)
+        {
+            // The device is sent a frame: 's' opens it, then the setting lines, then '.' ends it.
+            // The order must stay.
+            List<string> sendlist = new List<string>();
+            sendlist.Add("log_print=1");
+            send_bytedata(Convert.ToByte('s'));
+            send_data(sendlist);
+            send_bytedata(Convert.ToByte('.'));
+        }
+
+        private void bt_logoff_Click(object sender, EventArgs e)
+        {
+            List<string> sendlist = new List<string>();
+            sendlist.Add("log_print=0");
+            send_bytedata(Convert.ToByte('s'));
+            send_data(sendlist);
+            send_bytedata(Convert.ToByte('.'));
+        }
+
+        private void VersionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            verform.ShowDialog();
+        }
+
+        private void tb_Digit11_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb3 = sender as TextBox;
+            tb3.MaxLength = 20;
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+
+            // Only ASCII letters, digits, '-' and backspace, up to 20 characters.
+            if ((e.KeyChar >= 'a' && e.KeyChar <= 'z') || (e.KeyChar >= 'A' && e.KeyChar <= 'Z'))
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (e.KeyChar == '-')
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        private void bt_M_OpenSendForm_Click(object sender, EventArgs e)
+        {
+            // A new form is made each time. Disabling the open button keeps it to one at a time
+            // until close is pressed.
+            sndmsgform = new SendMessageForm(bt_M_OpenSendForm, bt_M_CloseSendForm);
+            sndmsgform.Show();
+            bt_M_OpenSendForm.Enabled = false;
+            bt_M_CloseSendForm.Enabled = true;
+        }
+
+        private void bt_M_CloseSendForm_Click(object sender, EventArgs e)
+        {
+            sndmsgform.Close();
+            bt_M_OpenSendForm.Enabled = true;
+            bt_M_CloseSendForm.Enabled = false;
+        }
+
+        private void Standard_ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void Mail_ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void rb_Standard_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void rb_MailBox_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void lb_InputConnectName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // Each click makes a new form for the label passed in.
+            namechgform = new NameChangeForm(this.lb_InputConnectName);
+            namechgform.Show();
+        }
+
+        private void lb_InputConnectName_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void lb_OutputConnectName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            namechgform = new NameChangeForm(this.lb_OutputConnectName);
+            namechgform.Show();
+        }
+
+        private void lb_OutputConnectName_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_LTE_FarmUpdate_Click(object sender, EventArgs e)
+        {
+            send_bytedata(Convert.ToByte('l'));
+        }
+
+        private void bt_readfile_Click(object sender, EventArgs e)
+        {
+            // cnt moves 0→1 on the first line containing "pop" and 1→2 on a line containing
+            // "smtp". One line holding both moves it straight to 2.
+            int cnt = 0;
+
+            openFileDialog.Filter = "設定ファイル(.settings)|*.settings";//入力ファイルのフィルタ
+            openFileDialog.Title = "ファイルを開く";//ダイアログの表示
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                string data;
+                string fileName = openFileDialog.FileName;
+                if (CheckTxtFile(fileName) == true)
+                {
+                    // Settings files are read as Shift_JIS; every line, including empty ones, goes
+                    // into m_getfilelist.
+                    StreamReader sr = new StreamReader(fileName, System.Text.Encoding.GetEncoding("shift_jis"));
+                    m_getfilelist.Clear();
+                    m_filevaluelist.Clear();
+                    
+                    //csvファイルをファイルの終わりまで読み込む
+                    while (true)
+                    {
+                        //csvファイルの読み込んだ一行を格納する変数
+                        data = sr.ReadLine();
+
+                        //もしcsvファイルの中身がヌルだったらループから脱出
+                        if (data == null)
+                        {
+                            break;
+                        }
+
+                        m_getfilelist.Add(data);
+                        Console.WriteLine(data);
+
+                        if (data.IndexOf("pop") >= 0 && cnt == 0)
+                        {
+                            cnt = 1;
+                        }
+
+                        if (data.IndexOf("smtp") >= 0 && cnt == 1)
+                        {
+                            cnt = 2;
+                        }
+                    }
+                }
+            }
+        }
+
+        /* SW1,SW2,SW3の有効時間(2～120分まで)） */
+        private void tb_Digit12_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            // A field holding only "0" is capped at 1 character, so nothing can follow a leading
+            // zero. Otherwise the limit is 4.
+            if (tb.Text == "0")
+            {
+                tb.MaxLength = 1;
+            }
+            else
+            {
+                tb.MaxLength = 4;
+            }
+
+            if (Char.IsControl(e.KeyChar))
+            {
+
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        /* SW1,SW2,SW3の有効時間（秒）で制御に使う */
+        private void tb_Digit13_KeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        /* ハートビート送信間隔 */
+        private void tb_Digit14_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            int textInput = tb.Text.Length;
+            int tb_GetCode = tb.Text.IndexOf('.');
+
+            if (textInput == 3 && tb_GetCode == 2)
+            {
+                tb.MaxLength = 4;
+            }
+            else
+            {
+                tb.MaxLength = 4;
+            }
+
+            /* 何も入力されてない場合 */
+            if (e.KeyChar == '.' && textInput == 0)
+            {
+                e.Handled = true;
+                return;
+            }
+
+            //文字を入力した時、'.'であるかの判定
+            if (e.KeyChar == '.' && tb.Text.IndexOf('.') < 0)
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (e.KeyChar == 0x08)
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (e.KeyChar < '0' || '9' < e.KeyChar)
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void serialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// 'u' must be sent while the port is still open, because serial_close() follows. The
+        /// updater needs the port to itself, so the port stays closed until the updater exits.
+        /// </summary>
+        private void Run_RenesasFlashProgrammer_StripMenuItem_Click(object sender, EventArgs e)
+        {
+            /* マイコンのソフト更新時の処理 */
+            send_bytedata(Convert.ToByte('u'));
+
+            //シリアルポートクローズ
+            serial_close();
+
+            //プログラムライター起動
+            Process ps = new Process();
+            // This path is built from the current directory, not from the executable's folder, so
+            // it depends on where the app was started.
+            ps.StartInfo.FileName = (Directory.GetCurrentDirectory()) + "\\update\\UsbfUpdater.exe";
+
+            try
+            {
+                ps.Start();
+                // WaitForExit blocks the UI thread until the updater closes.
+                ps.WaitForExit();
+            }
+            catch
+            {
+            }
+            finally
+            {
+                try
+                {
+                    serial_open();
+                }
+                catch
+                {
+                    MessageBox.Show("機器の初期起動中になります。\nCOMポートが表示されるまで少々お待ちください。", "初期起動中...", MessageBoxButtons.OK);
+                }
+                //ステータス要求コマンド送信
+                send_bytedata(Convert.ToByte('m'));
+            }
+        }
+
+        private void Item_ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (Item_ToolStripMenuItem.Checked)
+            {
+                // Setting minimum and maximum to the same size stops the user from resizing. 190
+                // high shows the collapsed view and 800 the full one.
+                MaximumSize = new System.Drawing.Size(800, 190);
+                MinimumSize = new System.Drawing.Size(800, 190);
+                this.Size = new System.Drawing.Size(800, 190);
+                // The menu item's Checked state is flipped here by hand, so it always matches the
+                // size just set.
+                Item_ToolStripMenuItem.Checked = false;
+            }
+            else if (!Item_ToolStripMenuItem.Checked)
+            {
+                MaximumSize = new System.Drawing.Size(800, 800);
+                MinimumSize = new System.Drawing.Size(800, 800);
+                this.Size = new System.Drawing.Size(800, 800);
+                Item_ToolStripMenuItem.Checked = true;
+            }
+        }
+
+        /* 接続確認用の関数です。 */
+        private void tm_connectcmp_Tick(object sender, EventArgs e)
+        {
+            // The count runs 0 to 41 and then wraps to 0, a cycle of 42 ticks.
+            if (cc_tick_cnt <= 40)
+            {
+                cc_tick_cnt++;
+            }
+            else
+            {
+                cc_tick_cnt = 0;
+            }
+        }
+
+        private void tb_Digit15_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            // As in tb_Digit12, a lone "0" locks the field; otherwise up to 5 digits.
+            if (tb.Text == "0")
+            {
+                tb.MaxLength = 1;
+            }
+            else
+            {
+                tb.MaxLength = 5;
+            }
+
+            if (Char.IsControl(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+
+            if (Char.IsDigit(e.KeyChar))
+            {
+                e.Handled = false;
+                return;
+            }
+            e.Handled = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // components holds designer-created parts and is null when there are none.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
