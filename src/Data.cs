@@ -341,7 +341,7 @@ namespace Keikoku_Kitutuki_App
                         }
                     }
                 }
-                // A two-digit value gains a point after its first digit: "15" becomes "1.5".
+                // Tenths: "5" becomes "0.5" and "15" becomes "1.5".
                 for (int l = 0; l < sen_dot01_str.Count(); l++)
                 {
                     if (optlist[i].IndexOf(sen_dot01_str[l]) >= 0)
@@ -351,7 +351,7 @@ namespace Keikoku_Kitutuki_App
                         {
                             if (len == 1)
                             {
-                                wstr = wstr.Insert(0, "0.0");
+                                wstr = wstr.Insert(0, "0.");
                                 //　小数点以下保持
                             }
                             else if (len == 2)
@@ -474,11 +474,16 @@ namespace Keikoku_Kitutuki_App
                 {
                     comp_value = ((ComboBox)uplist[inx - 2]).Text;
                     // Display text is mapped to its code. Text with no mapping (-1) is compared as
-                    // typed.
+                    // typed. A code in tenths is compared in the one-decimal form that valuelist
+                    // holds for the dot_str and sen_dot01_str keys, so it is scaled only once below.
                     cbsel = ChangeStringToValue(comp_value);
                     if (cbsel >= 0)
                     {
                         comp_value = System.Convert.ToString(cbsel);
+                        if (dot_str.Contains(def_str[inx]) || sen_dot01_str.Contains(def_str[inx]))
+                        {
+                            comp_value = (cbsel / 10.0).ToString("0.0");
+                        }
                     }
                 }
                 else if (uplist[inx - 2].GetType() == typeof(NumericUpDown))
@@ -1100,10 +1105,8 @@ namespace Keikoku_Kitutuki_App
         //　対象外のデータを挿入する
         public void DataExclusion(int umode, List<string> recvlist)
         {
-            // Walks the table up to "debug_print=". A key counts as present when it contains some
-            // optlist entry. Because entries are key plus raw value, that holds when the key's own
-            // value came back empty. It also holds when the key contains another key whose value
-            // was empty, as "ack_retry_count=" contains "retry_count=". Every other key is
+            // Walks the table up to "debug_print=". A key counts as present when its optlist entry
+            // (key plus raw value) carries a value. Every key that came back without one is
             // inserted into recvlist as bare text at its table index.
             int tgt_Exist;
             int i, j;
@@ -1125,7 +1128,7 @@ namespace Keikoku_Kitutuki_App
                 target_Exist = false;
                 for (tgt_Exist = 0; tgt_Exist < optlist.Count; tgt_Exist++)
                 {
-                    if (def_str[i].ToString().Contains(optlist[tgt_Exist]))
+                    if (optlist[tgt_Exist].StartsWith(def_str[i]) && optlist[tgt_Exist] != def_str[i])
                     {
                         target_Exist = true;
                     }

@@ -544,20 +544,44 @@ namespace Keikoku_Kitutuki_App
 
         private void Standard_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            rb_Standard.Checked = true;
         }
 
         private void Mail_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            rb_MailBox.Checked = true;
         }
 
         private void rb_Standard_CheckedChanged(object sender, EventArgs e)
         {
+            if (rb_Standard.Checked)
+            {
+                ShowMode(Define.STANDARD_MODE);
+            }
         }
 
         private void rb_MailBox_CheckedChanged(object sender, EventArgs e)
         {
+            if (rb_MailBox.Checked)
+            {
+                ShowMode(Define.MAILBOX_MODE);
+            }
+        }
+
+        /* 標準（親機・子機・共通）とメールボックスの設定タブを切り替える */
+        void ShowMode(int mode)
+        {
+            Standard_ToolStripMenuItem.Checked = (mode == Define.STANDARD_MODE);
+            Mail_ToolStripMenuItem.Checked = (mode == Define.MAILBOX_MODE);
+            tc_Setting.TabPages.Clear();
+            if (mode == Define.STANDARD_MODE)
+            {
+                tc_Setting.TabPages.AddRange(new TabPage[] { tp_Oyaki, tp_Koki, tp_Common });
+            }
+            else
+            {
+                tc_Setting.TabPages.Add(tp_MailBox);
+            }
         }
 
         private void lb_InputConnectName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -631,6 +655,16 @@ namespace Keikoku_Kitutuki_App
                             cnt = 2;
                         }
                     }
+                    sr.Close();
+
+                    /* ファイルの設定値をフォームに表示する（1行目はS/N） */
+                    serial_no = m_getfilelist[0].Substring(4);
+                    m_getfilelist.RemoveAt(0);
+                    umode = this.data.DataJudg(m_getfilelist);
+                    this.data.RecvDataExtract(umode, m_getfilelist, m_filevaluelist);
+                    fw_version = m_filevaluelist[1];
+                    this.data.GetTargetStatus(m_getfilelist, koki_O_use);
+                    ShowSettings(m_filevaluelist, m_getfilelist, false);
                 }
             }
         }
@@ -757,6 +791,12 @@ namespace Keikoku_Kitutuki_App
                 }
                 //ステータス要求コマンド送信
                 send_bytedata(Convert.ToByte('m'));
+
+                /* 再起動後の接続待ち（MaintenanceModeの受信で閉じる） */
+                ccform = new ConnectComplateFrom();
+                ccform.Show();
+                cc_tick_cnt = 0;
+                tm_connectcmp.Enabled = true;
             }
         }
 
@@ -822,6 +862,250 @@ namespace Keikoku_Kitutuki_App
                 return;
             }
             e.Handled = true;
+        }
+
+        /* 1バイトのコマンドを送信する */
+        void send_bytedata(byte cmd)
+        {
+            if (serialPort.IsOpen)
+            {
+                serialPort.Write(new byte[] { cmd }, 0, 1);
+            }
+        }
+
+        /* 設定値を1行ずつ送信する */
+        void send_data(List<string> sendlist)
+        {
+            foreach (string str in sendlist)
+            {
+                if (serialPort.IsOpen)
+                {
+                    serialPort.Write(str + "\r\n");
+                }
+            }
+        }
+
+        void serial_open()
+        {
+            serialPort.BaudRate = Define.SERIAL_BAUDRATE;
+            serialPort.DataBits = Define.SERIAL_DATABITS;
+            serialPort.StopBits = Define.SERIAL_STOPBITS;
+            serialPort.Parity = Define.SERIAL_PARITY;
+            serialPort.Open();
+        }
+
+        void serial_close()
+        {
+            if (serialPort.IsOpen)
+            {
+                serialPort.Close();
+            }
+        }
+
+        /* 設定ファイル（.settings、1行目がS/N）かどうか */
+        bool CheckTxtFile(string fileName)
+        {
+            if (Path.GetExtension(fileName) != ".settings")
+            {
+                return false;
+            }
+            string line = File.ReadLines(fileName, Encoding.GetEncoding("shift_jis")).FirstOrDefault();
+            return line != null && line.StartsWith("S/N=");
+        }
+
+        private void bt_connect_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                serialPort.PortName = cb_Comport.Text;
+                serial_open();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("選択したCOMポートが見つかりませんでした。", "COM選択エラー");
+                return;
+            }
+            recvbuf = "";
+            recv_flg = false;
+            tm_recvflg.Enabled = true;
+            cb_Comport.Enabled = false;
+            bt_connect.Enabled = false;
+            send_bytedata(Convert.ToByte(Define.CMD_MAINTENANCE));
+        }
+
+        private void bt_receive_Click(object sender, EventArgs e)
+        {
+            send_bytedata(Convert.ToByte(Define.CMD_READ));
+        }
+
+        private void bt_send_Click(object sender, EventArgs e)
+        {
+            /* 設定範囲外の項目があるときは送信しない */
+            if (error != 0)
+            {
+                MessageBox.Show("設定範囲外の項目があります。\n赤色の項目を見直してください。", "書込エラー");
+                return;
+            }
+            List<string> sendlist = new List<string>();
+            data.DataComparison(umode, valuelist, (umode == 0) ? o_datalist : k_datalist, sendlist);
+            send_bytedata(Convert.ToByte(Define.CMD_WRITE));
+            send_data(sendlist);
+            send_bytedata(Convert.ToByte(Define.CMD_END));
+        }
+
+        private void bt_initializedata_Click(object sender, EventArgs e)
+        {
+            send_bytedata(Convert.ToByte(Define.CMD_DEFAULT));
+            initform = new InitForm();
+            initform.Show();
+        }
+
+        private void bt_disconnect_Click(object sender, EventArgs e)
+        {
+            send_bytedata(Convert.ToByte(Define.CMD_EXIT));
+        }
+
+        private void bt_savefile_Click(object sender, EventArgs e)
+        {
+            saveFileDialog.Filter = "設定ファイル(.settings)|*.settings";
+            saveFileDialog.Title = "ファイルを保存";
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                List<string> txt_w_list = new List<string>();
+                data.GetStringData(umode, fw_version, serial_no, (umode == 0) ? o_datalist : k_datalist, txt_w_list);
+                File.WriteAllLines(saveFileDialog.FileName, txt_w_list, Encoding.GetEncoding("shift_jis"));
+            }
+        }
+
+        private void pb_Power_MouseDown(object sender, MouseEventArgs e)
+        {
+            checktoolitem.PB_CheckMouseEvent(sender, pb_nolist, 0, chgflg, koki_O_use, o_datalist);
+        }
+
+        private void pb_Power_Click(object sender, EventArgs e)
+        {
+            checktoolitem.PB_CheckMouseEvent(sender, pb_nolist, 1, chgflg, koki_O_use, o_datalist);
+        }
+
+        /// <summary>
+        /// Mono never raises SerialPort.DataReceived, so what has arrived is read on this timer,
+        /// which also keeps the work on the UI thread. Text is kept until a whole reply is in.
+        /// </summary>
+        private void tm_serialrecv_Tick(object sender, EventArgs e)
+        {
+            if (!serialPort.IsOpen || serialPort.BytesToRead == 0)
+            {
+                return;
+            }
+            recv_flg = true;
+            string buf = recvbuf + serialPort.ReadExisting();
+            recvbuf = "";
+
+            if (buf.Contains(Define.RESP_MAINTENANCE))
+            {
+                /* 接続完了 */
+                tm_recvflg.Enabled = false;
+                tm_connectcmp.Enabled = false;
+                if (ccform != null)
+                {
+                    ccform.FormClose();
+                }
+                pb_connctstate.Image = Properties.Resources.connect_on;
+                tm_antenna.Enabled = true;
+                All_ButtonOn();
+            }
+            else if (buf.Contains(Define.RESP_SUCCESS))
+            {
+                /* 設定値の読込 */
+                recvlist.Clear();
+                valuelist.Clear();
+                data.SetRecvDataToList(buf.Split('\n'), recvlist);
+                umode = data.DataJudg(recvlist);
+                serial_no = data.RecvDataExtract(umode, recvlist, valuelist);
+                fw_version = valuelist[1];
+                data.DataExclusion(umode, recvlist);
+                data.GetTargetStatus(recvlist, koki_O_use);
+                ShowSettings(valuelist, recvlist, true);
+            }
+            else if (buf.Contains(Define.RESP_SENDDATA_OK))
+            {
+                MessageBox.Show("設定を書き込みました。", "書込完了");
+            }
+            else if (buf.Contains(Define.RESP_SENDDATA_NG))
+            {
+                MessageBox.Show("設定を書き込めませんでした。", "書込エラー");
+            }
+            else if (buf.Contains(Define.RESP_DEFAULT_ERROR))
+            {
+                initform.FormClose();
+                MessageBox.Show("初期値に戻せませんでした。", "初期化エラー");
+            }
+            else if (buf.Contains(Define.RESP_DEFAULT))
+            {
+                initform.FormClose();
+                MessageBox.Show("初期値に戻しました。", "初期化完了");
+            }
+            else if (buf.Contains(Define.RESP_EXIT))
+            {
+                /* 切断 */
+                serial_close();
+                tm_antenna.Enabled = false;
+                pb_connctstate.Image = Properties.Resources.connect_off;
+                pb_M_antenna.Image = Properties.Resources.LTE_antenna_00;
+                tm_anime_flg = 0;
+                All_ButtonOff();
+                bt_send.Enabled = false;
+                cb_Comport.Enabled = true;
+                bt_connect.Enabled = true;
+            }
+            else
+            {
+                /* 応答の途中 */
+                recvbuf = buf;
+            }
+        }
+
+        /// <summary>
+        /// Shows values (in table order, unit_mode first) in the fields of the unit's list. From
+        /// the unit (recv) combo boxes get their label through SetCheckText and relay node
+        /// addresses are shown in hexadecimal; a file already holds the text as shown.
+        /// </summary>
+        void ShowSettings(List<string> values, List<string> lines, bool recv)
+        {
+            List<object> list = (umode == 0) ? o_datalist : k_datalist;
+            string[] def_str = (umode == 0) ? data.o_def_str : data.k_def_str;
+
+            for (int i = 0; i < list.Count; i++)
+            {
+                string val = values[i + 2];
+                if (list[i].GetType() == typeof(TextBox))
+                {
+                    if (recv && val != "" && (def_str[i + 2] == Define.OPTION_NODE1 || def_str[i + 2] == Define.OPTION_NODE2 || def_str[i + 2] == Define.OPTION_NODE3))
+                    {
+                        val = Convert.ToInt32(val).ToString("X");
+                    }
+                    ((TextBox)list[i]).Text = val;
+                }
+                else if (list[i].GetType() == typeof(ComboBox))
+                {
+                    ComboBox cb = (ComboBox)list[i];
+                    cb.Text = val;
+                    if (recv && val != "")
+                    {
+                        SetCheckText(cb.Items.Count, val.Replace(".", ""), cb);
+                    }
+                }
+                else
+                {
+                    list[i] = val;
+                }
+            }
+            checktoolitem.PB_Koki_ConnectStatus(pb_nolist, koki_O_use, chgflg, o_datalist);
+            SelectOption();
+            FontCheck();
+            All_ButtonOn();
+            bt_send.Enabled = true;
+            error = threshcehck.ThresholdData(umode, list, lines);
         }
 
         protected override void Dispose(bool disposing)

@@ -3,11 +3,65 @@ namespace Keikoku_Kitutuki_App {
     using System.Drawing;
     using System.Windows.Forms;
     using System.Collections.Generic;
+    using System.IO;
 
     /// <summary>
     /// 警告きつつき設定PCアプリのメインフォーム
     /// </summary>
     public partial class MainForm : System.Windows.Forms.Form {
+        List<object> o_datalist = new List<object>();       //親機データ
+        List<object> k_datalist = new List<object>();       //子機データ
+        List<object> mb_datalist = new List<object>();      //メールボックスデータ
+        List<string> recvlist = new List<string>();         //受信データ
+        List<string> valuelist = new List<string>();        //最後に読み込んだ設定値
+        List<string> m_getfilelist = new List<string>();    //設定ファイルの行
+        List<string> m_filevaluelist = new List<string>();  //設定ファイルの設定値
+        List<PictureBox> pb_nolist = new List<PictureBox>();//ターゲットの画像
+        byte[] koki_O_use = new byte[5];                    //ターゲット使用設定
+        byte[] chgflg = new byte[5];                        //パワーボタンの状態
+        byte koki_K_use = 0;
+        byte log_print = 0;
+        byte debug_print = 0;
+        int umode = 0;                                      //0:親機 1:子機
+        bool start_flg = false;
+        bool recv_flg = false;
+        int tm_anime_flg = 0;
+        int cc_tick_cnt = 0;
+        int error = 0;                                      //設定範囲外の項目あり
+        string recvbuf = "";                                //受信途中の文字列
+        string fw_version = "";
+        string serial_no = "";
+        Data data = new Data();
+        ThresholdCheck threshcehck = new ThresholdCheck();
+        CheckToolItem checktoolitem = new CheckToolItem();
+        InitFile inifile;
+        VersionForm verform = new VersionForm();
+        SendMessageForm sndmsgform;
+        NameChangeForm namechgform;
+        InitForm initform;
+        ConnectComplateFrom ccform;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            sndmsgform = new SendMessageForm(bt_M_OpenSendForm, bt_M_CloseSendForm);
+            pb_nolist.AddRange(new PictureBox[] { pb_No1, pb_No2, pb_No3, pb_No4, pb_No5 });
+            SetDataList();
+            checktoolitem.CheckToolItem_init();
+
+            /* 通信先の名称をiniファイルから読み込む（無ければ初期値で作る） */
+            string inipath = Path.Combine(Application.StartupPath, "Keikoku_Kitutuki_App.ini");
+            inifile = new InitFile(inipath);
+            if (!File.Exists(inipath))
+            {
+                inifile.IniFileWrite(true);
+            }
+            inifile.IniFileRead();
+            lb_InputConnectName.Text = Properties.Settings.Default.dich01_name;
+            lb_OutputConnectName.Text = Properties.Settings.Default.doch01_name;
+            start_flg = true;
+        }
+
         /// <summary>
         /// コントロールにデータを表示する。
         /// </summary>
@@ -162,8 +216,7 @@ namespace Keikoku_Kitutuki_App {
                     break;
                 case 10:
                     // cb_K_Slip_Time is stored in tenths of a second. For example, 15 is 1.5秒 and
-                    // 50 is 5.0秒. The 35 entry uses a comma instead of a dot, so any code that
-                    // reads the text back as a number cannot parse it.
+                    // 50 is 5.0秒.
                     if (cb.Name == "cb_K_Slip_Time")
                     {
                         switch (nvalue)
@@ -174,7 +227,7 @@ namespace Keikoku_Kitutuki_App {
                             case 20: cb.Text = "2.0秒"; break;
                             case 25: cb.Text = "2.5秒"; break;
                             case 30: cb.Text = "3.0秒"; break;
-                            case 35: cb.Text = "3,5秒"; break;
+                            case 35: cb.Text = "3.5秒"; break;
                             case 40: cb.Text = "4.0秒"; break;
                             case 45: cb.Text = "4.5秒"; break;
                             case 50: cb.Text = "5.0秒"; break;
@@ -220,7 +273,7 @@ namespace Keikoku_Kitutuki_App {
                 ////傾斜
                 case 11:
                     // Matched by its nud_ name, yet it arrives here as a ComboBox. Values are
-                    // tenths of a second, so 3 is 0.3秒. Entry 5 is written "0,5秒" with a comma.
+                    // tenths of a second, so 3 is 0.3秒.
                     if (cb.Name == "nud_K_Angle_Time")
                     {
                         switch (nvalue)
@@ -230,7 +283,7 @@ namespace Keikoku_Kitutuki_App {
                             case 2: cb.Text = "0.2秒"; break;
                             case 3: cb.Text = "0.3秒"; break; 
                             case 4: cb.Text = "0.4秒"; break; 
-                            case 5: cb.Text = "0,5秒"; break; 
+                            case 5: cb.Text = "0.5秒"; break; 
                             case 6: cb.Text = "0.6秒"; break; 
                             case 7: cb.Text = "0.7秒"; break;
                             case 8: cb.Text = "0.8秒"; break;
@@ -540,11 +593,11 @@ namespace Keikoku_Kitutuki_App {
 
             //*********************************************子機***************************************************
 
-            ////子機番号
-            k_datalist.Add(cb_K_KokiNo);
-
             ////子機ID
             k_datalist.Add(tb_K_KokiID);
+
+            ////子機番号
+            k_datalist.Add(cb_K_KokiNo);
 
             ////子機ブザー
             k_datalist.Add(cb_K_Buzzer);
