@@ -2388,8 +2388,6 @@ namespace Keikoku_Kitutuki_App
             tm_serialrecv.Enabled = true;
             tm_serialrecv.Interval = 100;
             tm_serialrecv.Tick += tm_serialrecv_Tick;
-            AutoScaleDimensions = new SizeF(6F, 12F);
-            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(784, 761);
             Controls.AddRange(new Control[] {
                 menuStrip, l_Comport, cb_Comport, bt_connect, bt_disconnect, bt_logon,
