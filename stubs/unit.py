@@ -52,6 +52,8 @@ def link_port(slave):
     """Links the slave side as the first free /dev/ttyUSB<n>; without root the pty path is used."""
     for n in range(10):
         path = "/dev/ttyUSB%d" % n
+        if os.path.islink(path) and not os.path.exists(path):
+            os.unlink(path)  # left by a unit that was killed
         if not os.path.lexists(path):
             try:
                 os.symlink(slave, path)
