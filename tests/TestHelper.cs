@@ -72,6 +72,29 @@ namespace Keikoku_Kitutuki_App.Tests
             }
         }
 
+        /// <summary>Picks the port in the COM port box as a user does and connects.</summary>
+        public static void Connect(MainForm form, string port)
+        {
+            ComboBox cb = Get<ComboBox>(form, "cb_Comport");
+            Call(form, "cb_Comport_DropDown", cb, EventArgs.Empty);
+            if (!cb.Items.Contains(port))
+            {
+                cb.Items.Add(port);   // not root: the unit could not link itself as /dev/ttyUSB<n>
+            }
+            cb.SelectedItem = port;
+            Assert.True(Get<Button>(form, "bt_connect").Enabled);
+            Click(form, "bt_connect_Click");
+        }
+
+        /// <summary>Connects to the unit and reads its settings into the form.</summary>
+        public static void ConnectAndRead(MainForm form, Unit unit)
+        {
+            Connect(form, unit.Port);
+            Assert.True(Pump(() => Get<Button>(form, "bt_receive").Enabled));
+            Click(form, "bt_receive_Click");
+            Assert.True(Pump(() => Get<Button>(form, "bt_send").Enabled));
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
@@ -88,6 +111,11 @@ namespace Keikoku_Kitutuki_App.Tests
         public static void Click(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
+        }
+
+        public static void Click(object sender, object form, string handler)
+        {
+            Call(form, handler, sender, EventArgs.Empty);
         }
 
         public static T Get<T>(object target, string field)
@@ -124,8 +152,14 @@ namespace Keikoku_Kitutuki_App.Tests
                 RedirectStandardOutput = true,
             });
             Port = process.StandardOutput.ReadLine();
-            process.OutputDataReceived += (s, e) => { lock (output) { if (e.Data != null) output.Add(e.Data); } };
-            process.BeginOutputReadLine();
+            new Thread(() =>
+            {
+                string line;
+                while ((line = process.StandardOutput.ReadLine()) != null)
+                {
+                    lock (output) { output.Add(line); }
+                }
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>What the unit noted on its output.</summary>
