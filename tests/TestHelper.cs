@@ -41,17 +41,15 @@ namespace Keikoku_Kitutuki_App.Tests
         {
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
-                Dialogs.Add(dialog.Text + ":" + string.Join("|", AllControls(dialog).Select(c => c.Text)));
-                Control name = AllControls(dialog).FirstOrDefault(c => c is ComboBox && c.Name == "fileNameComboBox") ??
-                               AllControls(dialog).FirstOrDefault(c => c is ComboBox);
-                if (dialog.GetType().Name.Contains("FileDialog") && FileName != null && name != null)
+                List<Control> controls = AllControls(dialog).ToList();
+                Dialogs.Add(dialog.Text + ":" + string.Join("|", controls.Select(c => c.Text)));
+                if (controls.Any(c => c.GetType().Name == "MWFFileView"))
                 {
-                    name.Text = FileName;
-                    ((Button)dialog.AcceptButton).PerformClick();
-                }
-                else if (dialog.GetType().Name.Contains("FileDialog"))
-                {
-                    ((Button)dialog.CancelButton).PerformClick();
+                    // Mono's file dialog: the editable combo box takes the file name
+                    ComboBox name = controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    name.Text = FileName ?? "";
+                    string answer = FileName == null ? "Cancel" : (dialog.Text == "ファイルを開く" ? "Open" : "Save");
+                    controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
                 }
                 else
                 {
