@@ -980,16 +980,17 @@ namespace Keikoku_Kitutuki_App
                         }
 
                         // When both sides contain '.' and either side lacks the full-width
-                        // brackets, they are compared as numbers, so "1.50" equals "1.5".
+                        // brackets, they are compared as numbers, so "1.50" equals "1.5";
+                        // texts that are not numbers, such as "0.5秒", differ as text.
                         if (val1 >= 0 && val4 >= 0)
                         {                        
                             if (val3 < 0 || val6 < 0)
                             { 
-                                double d1 = Convert.ToDouble(chk_str);
-                                valu = Convert.ToDouble(str);
+                                double d1;
+                                bool numbers = double.TryParse(chk_str, out d1) & double.TryParse(str, out valu);
                                 Console.WriteLine("Line:" + val7);
                                 Console.WriteLine("Line:" + val8);
-                                if (d1 != valu)
+                                if (!numbers || d1 != valu)
                                 {
                                     ret = 1;
                                 }

@@ -111,6 +111,7 @@ namespace Keikoku_Kitutuki_App.Tests
             };
             Assert.Equal(0, changed("1.50", "1.5"));
             Assert.Equal(1, changed("1.5", "1.6"));
+            Assert.Equal(1, changed("0.5秒", "0.7秒"));
             Assert.Equal(0, changed("007", "7"));
             Assert.Equal(1, changed("-5", "-6"));
             Assert.Equal(1, changed("使用する", "使用しない"));
