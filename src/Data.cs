@@ -317,8 +317,9 @@ namespace Keikoku_Kitutuki_App
                 optlist.Add(def_str[i] + wstr);
 
                 // A key is matched when its text appears in the optlist entry. Values that already
-                // contain '.' are left alone. Two digits become "2.5" from "25", three digits
-                // become "12.5" from "125", and other lengths pass through unchanged.
+                // contain '.' are left alone. One digit becomes "0.5" from "5", two digits become
+                // "2.5" from "25", three digits become "12.5" from "125", and other lengths pass
+                // through unchanged.
                 for (int k = 0; k < dot_str.Count(); k++)
                 {
                     if (optlist[i].IndexOf(dot_str[k]) >= 0)
@@ -326,7 +327,12 @@ namespace Keikoku_Kitutuki_App
                         len = wstr.Length;
                         if (wstr.IndexOf('.') == -1)
                         {
-                            if (len == 2)
+                            if (len == 1)
+                            {
+                                wstr = wstr.Insert(0, "0.");
+                                break;
+                            }
+                            else if (len == 2)
                             {
                                 //　小数点を挿入する
                                 wstr = wstr.Insert(1, ".");

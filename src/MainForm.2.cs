@@ -82,6 +82,9 @@ namespace Keikoku_Kitutuki_App
         {
             List<string> ComPorts = new List<string>(SerialPort.GetPortNames());
 
+            /* 整列する */
+            ComPorts.Sort();
+
             /* COMの選択肢項目を更新のために削除 */
             this.cb_Comport.Items.Clear();
 
@@ -90,9 +93,6 @@ namespace Keikoku_Kitutuki_App
             {
                 this.cb_Comport.Items.Add(com);
             }
-
-            /* 整列する */
-            ComPorts.Sort();
         }
 
         /* 半角英数記号フォーカスあり*/
@@ -776,8 +776,9 @@ namespace Keikoku_Kitutuki_App
                 // WaitForExit blocks the UI thread until the updater closes.
                 ps.WaitForExit();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("プログラムライターを起動できませんでした。\n" + ex.Message, "更新エラー");
             }
             finally
             {

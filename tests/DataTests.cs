@@ -39,6 +39,11 @@ namespace Keikoku_Kitutuki_App.Tests
             Assert.Equal("1.25", v("moveless_accel_threshold="));
             Assert.Equal("0.5", v("angle_time="));
             Assert.Equal("", v("retry_sos_count="));
+
+            lines[lines.FindIndex(l => l.StartsWith("send_delay_time="))] = "send_delay_time=5";
+            values.Clear();
+            data.RecvDataExtract(1, lines, values);
+            Assert.Equal("0.5", v("send_delay_time="));
         }
 
         [Fact]
