@@ -112,8 +112,8 @@ namespace Keikoku_Kitutuki_App
             }
             else if (sender.GetType() == typeof(System.Windows.Forms.NumericUpDown))
             {
-                System.Windows.Forms.NumericUpDown cb = (System.Windows.Forms.NumericUpDown)sender;
-                data.CheckTextData(0, cb.Value.ToString());
+                System.Windows.Forms.NumericUpDown nud = (System.Windows.Forms.NumericUpDown)sender;
+                data.CheckTextData(0, nud.Value.ToString());
             }
             else
             {
@@ -146,11 +146,11 @@ namespace Keikoku_Kitutuki_App
             }
             else if (sender.GetType() == typeof(NumericUpDown))
             {
-                System.Windows.Forms.NumericUpDown cb = (System.Windows.Forms.NumericUpDown)sender;
+                System.Windows.Forms.NumericUpDown nud = (System.Windows.Forms.NumericUpDown)sender;
 
-                if (data.CheckTextData(1, cb.Value.ToString()) == 1)
+                if (data.CheckTextData(1, nud.Value.ToString()) == 1)
                 {
-                    cb.ForeColor = System.Drawing.Color.Green;
+                    nud.ForeColor = System.Drawing.Color.Green;
                 }
             }
             else
@@ -166,12 +166,12 @@ namespace Keikoku_Kitutuki_App
                 if (recvlist[0].Contains("0"))
                 {
                     /* 通知 */
-                    error = threshcehck.ThresholdData(0, o_datalist, recvlist);
+                    error = threshcheck.ThresholdData(0, o_datalist, recvlist);
                 }
                 else if (recvlist[0].Contains("1"))
                 {
                     /* 監視 */
-                    error = threshcehck.ThresholdData(1, k_datalist, recvlist);
+                    error = threshcheck.ThresholdData(1, k_datalist, recvlist);
                 }
             }
         }
@@ -262,8 +262,8 @@ namespace Keikoku_Kitutuki_App
 
         private void tb_Digit02_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox tb2 = sender as TextBox;
-            tb2.MaxLength = 2;
+            TextBox tb = sender as TextBox;
+            tb.MaxLength = 2;
 
             // Every control character passes, backspace and clipboard shortcuts included.
             if (Char.IsControl(e.KeyChar))
@@ -322,8 +322,8 @@ namespace Keikoku_Kitutuki_App
 
         private void tb_Digit06_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox tb3 = sender as TextBox;
-            tb3.MaxLength = 5;
+            TextBox tb = sender as TextBox;
+            tb.MaxLength = 5;
             if (Char.IsControl(e.KeyChar))
             {
 
@@ -341,8 +341,8 @@ namespace Keikoku_Kitutuki_App
 
         private void tb_Digit07_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox tb3 = sender as TextBox;
-            tb3.MaxLength = 4;
+            TextBox tb = sender as TextBox;
+            tb.MaxLength = 4;
             if (Char.IsControl(e.KeyChar))
             {
 
@@ -360,8 +360,8 @@ namespace Keikoku_Kitutuki_App
 
         private void tb_Digit08_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox tb3 = sender as TextBox;
-            tb3.MaxLength = 4;
+            TextBox tb = sender as TextBox;
+            tb.MaxLength = 4;
 
             if (e.KeyChar == 0x08)
             {
@@ -385,14 +385,14 @@ namespace Keikoku_Kitutuki_App
 
         private void tb_Digit09_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox tb4 = sender as TextBox;
-            tb4.MaxLength = 4;
+            TextBox tb = sender as TextBox;
+            tb.MaxLength = 4;
 
             // '-' can only be typed into an empty field.
-            if (e.KeyChar == '-' && tb4.Text.Length == 0)
+            if (e.KeyChar == '-' && tb.Text.Length == 0)
             {
                 e.Handled = false;
-                if (tb4.Text.IndexOf('-') < 0)
+                if (tb.Text.IndexOf('-') < 0)
                 {
                     e.Handled = false;
                     return;
@@ -406,7 +406,7 @@ namespace Keikoku_Kitutuki_App
             }
             // Digits are refused while the field is empty, so the text must start with '-', as in
             // "-123" within the 4-character limit.
-            if (Char.IsDigit(e.KeyChar) && tb4.Text.Length != 0)
+            if (Char.IsDigit(e.KeyChar) && tb.Text.Length != 0)
             {
                 e.Handled = false;
                 return;
@@ -495,8 +495,8 @@ namespace Keikoku_Kitutuki_App
 
         private void tb_Digit11_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox tb3 = sender as TextBox;
-            tb3.MaxLength = 20;
+            TextBox tb = sender as TextBox;
+            tb.MaxLength = 20;
 
             if (e.KeyChar == 0x08)
             {
@@ -620,7 +620,7 @@ namespace Keikoku_Kitutuki_App
             openFileDialog.Title = "ファイルを開く";//ダイアログの表示
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                string data;
+                string line;
                 string fileName = openFileDialog.FileName;
                 if (CheckTxtFile(fileName) == true)
                 {
@@ -634,23 +634,23 @@ namespace Keikoku_Kitutuki_App
                     while (true)
                     {
                         //csvファイルの読み込んだ一行を格納する変数
-                        data = sr.ReadLine();
+                        line = sr.ReadLine();
 
                         //もしcsvファイルの中身がヌルだったらループから脱出
-                        if (data == null)
+                        if (line == null)
                         {
                             break;
                         }
 
-                        m_getfilelist.Add(data);
-                        Console.WriteLine(data);
+                        m_getfilelist.Add(line);
+                        Console.WriteLine(line);
 
-                        if (data.IndexOf("pop") >= 0 && cnt == 0)
+                        if (line.IndexOf("pop") >= 0 && cnt == 0)
                         {
                             cnt = 1;
                         }
 
-                        if (data.IndexOf("smtp") >= 0 && cnt == 1)
+                        if (line.IndexOf("smtp") >= 0 && cnt == 1)
                         {
                             cnt = 2;
                         }
@@ -660,10 +660,10 @@ namespace Keikoku_Kitutuki_App
                     /* ファイルの設定値をフォームに表示する（1行目はS/N） */
                     serial_no = m_getfilelist[0].Substring(4);
                     m_getfilelist.RemoveAt(0);
-                    umode = this.data.DataJudg(m_getfilelist);
-                    this.data.RecvDataExtract(umode, m_getfilelist, m_filevaluelist);
+                    umode = data.DataJudg(m_getfilelist);
+                    data.RecvDataExtract(umode, m_getfilelist, m_filevaluelist);
                     fw_version = m_filevaluelist[1];
-                    this.data.GetTargetStatus(m_getfilelist, koki_O_use);
+                    data.GetTargetStatus(m_getfilelist, koki_O_use);
                     ShowSettings(m_filevaluelist, m_getfilelist, false);
                 }
             }
@@ -1106,7 +1106,7 @@ namespace Keikoku_Kitutuki_App
             FontCheck();
             All_ButtonOn();
             bt_send.Enabled = true;
-            error = threshcehck.ThresholdData(umode, list, lines);
+            error = threshcheck.ThresholdData(umode, list, lines);
         }
 
         protected override void Dispose(bool disposing)

@@ -32,7 +32,7 @@ namespace Keikoku_Kitutuki_App {
         string fw_version = "";
         string serial_no = "";
         Data data = new Data();
-        ThresholdCheck threshcehck = new ThresholdCheck();
+        ThresholdCheck threshcheck = new ThresholdCheck();
         CheckToolItem checktoolitem = new CheckToolItem();
         InitFile inifile;
         VersionForm verform = new VersionForm();

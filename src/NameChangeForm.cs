@@ -8,7 +8,7 @@ namespace Keikoku_Kitutuki_App {
         private LinkLabel ll_name;
         private string ch;
         private IContainer components;
-        private Label l＿BeforeName;
+        private Label l_BeforeName;
         private Label l_AfterName;
         private Label l_Name;
         private TextBox tb_Name;
@@ -46,7 +46,7 @@ namespace Keikoku_Kitutuki_App {
 
         private void InitializeComponent() {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(NameChangeForm));
-            l＿BeforeName = new Label();
+            l_BeforeName = new Label();
             l_AfterName = new Label();
             l_Name = new Label();
             tb_Name = new TextBox();
@@ -54,15 +54,15 @@ namespace Keikoku_Kitutuki_App {
             bt_CancelName = new Button();
             SuspendLayout();
             // 
-            // l＿BeforeName
+            // l_BeforeName
             // 
-            l＿BeforeName.AutoSize = true;
-            l＿BeforeName.Font = new Font("MS UI Gothic", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 128);
-            l＿BeforeName.Location = new Point(21, 22);
-            l＿BeforeName.Name = "l＿BeforeName";
-            l＿BeforeName.Size = new Size(82, 15);
-            l＿BeforeName.TabIndex = 0;
-            l＿BeforeName.Text = "＜変更前＞";
+            l_BeforeName.AutoSize = true;
+            l_BeforeName.Font = new Font("MS UI Gothic", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 128);
+            l_BeforeName.Location = new Point(21, 22);
+            l_BeforeName.Name = "l_BeforeName";
+            l_BeforeName.Size = new Size(82, 15);
+            l_BeforeName.TabIndex = 0;
+            l_BeforeName.Text = "＜変更前＞";
             // 
             // l_AfterName
             // 
@@ -120,7 +120,7 @@ namespace Keikoku_Kitutuki_App {
             Controls.Add(tb_Name);
             Controls.Add(l_Name);
             Controls.Add(l_AfterName);
-            Controls.Add(l＿BeforeName);
+            Controls.Add(l_BeforeName);
             Icon = (Icon)resources.GetObject("$this.Icon");
             MaximizeBox = false;
             MinimizeBox = false;
