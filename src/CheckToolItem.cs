@@ -87,24 +87,24 @@ namespace Keikoku_Kitutuki_App
             switch (no)
             {
                 case 0:
-                    if (chgflg == 0) { o_datalist[2] = "0"; }
-                    else { o_datalist[2] = "1"; }
+                    if (chgflg == 0) { o_datalist[Define.OYAKI_KOKI01_POS] = Define.OYAKI_KOKI_UNUSE; }
+                    else { o_datalist[Define.OYAKI_KOKI01_POS] = Define.OYAKI_KOKI_USE; }
                     break;
                 case 1:
-                    if (chgflg == 0) { o_datalist[4] = "0"; }
-                    else { o_datalist[4] = "1"; }
+                    if (chgflg == 0) { o_datalist[Define.OYAKI_KOKI02_POS] = Define.OYAKI_KOKI_UNUSE; }
+                    else { o_datalist[Define.OYAKI_KOKI02_POS] = Define.OYAKI_KOKI_USE; }
                     break;
                 case 2:
-                    if (chgflg == 0) { o_datalist[6] = "0"; }
-                    else { o_datalist[6] = "1"; }
+                    if (chgflg == 0) { o_datalist[Define.OYAKI_KOKI03_POS] = Define.OYAKI_KOKI_UNUSE; }
+                    else { o_datalist[Define.OYAKI_KOKI03_POS] = Define.OYAKI_KOKI_USE; }
                     break;
                 case 3:
-                    if (chgflg == 0) { o_datalist[8] = "0"; }
-                    else { o_datalist[8] = "1"; }
+                    if (chgflg == 0) { o_datalist[Define.OYAKI_KOKI04_POS] = Define.OYAKI_KOKI_UNUSE; }
+                    else { o_datalist[Define.OYAKI_KOKI04_POS] = Define.OYAKI_KOKI_USE; }
                     break;
                 case 4:
-                    if (chgflg == 0) { o_datalist[10] = "0"; }
-                    else { o_datalist[10] = "1"; }
+                    if (chgflg == 0) { o_datalist[Define.OYAKI_KOKI05_POS] = Define.OYAKI_KOKI_UNUSE; }
+                    else { o_datalist[Define.OYAKI_KOKI05_POS] = Define.OYAKI_KOKI_USE; }
                     break;
                 default:
                     break;

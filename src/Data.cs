@@ -307,7 +307,7 @@ namespace Keikoku_Kitutuki_App
                     {
                         wstr = "";
                     }
-                    if (str.Equals("debug_print="))
+                    if (str.Equals(Define.OPTION_DEBUGPRINT))
                     {
                         break;
                     }
@@ -470,7 +470,7 @@ namespace Keikoku_Kitutuki_App
                     comp_value = ((TextBox)uplist[inx - 2]).Text;
                     // Relay addresses are typed in hexadecimal but held in decimal, so "1A" is
                     // compared as "26".
-                    if (def_str[inx] == "relay_node_addr1=" || def_str[inx] == "relay_node_addr2=" || def_str[inx] == "relay_node_addr3=")
+                    if (def_str[inx] == Define.OPTION_NODE1 || def_str[inx] == Define.OPTION_NODE2 || def_str[inx] == Define.OPTION_NODE3)
                     {
                         txsel = System.Convert.ToInt32(comp_value, 16);
                         comp_value = txsel.ToString();
@@ -525,7 +525,7 @@ namespace Keikoku_Kitutuki_App
                         txsel = System.Convert.ToInt32(System.Convert.ToDouble(comp_value) * 100);
                         stocklist.Add(def_str[inx] + txsel.ToString());
                     }
-                    else if  (def_str[inx] == "ae_key=")
+                    else if  (def_str[inx] == Define.OPTION_ENCRIPTIONKEY)
                     {
                         // Keys shorter than 32 characters are padded on the right with '0', so
                         // "ABC" is sent followed by 29 zeros. Longer keys are sent unchanged.
@@ -1144,7 +1144,7 @@ namespace Keikoku_Kitutuki_App
                 {
                     tgt_list.Add(i);
                 }
-                if (def_str[i].ToString().Contains("debug_print="))
+                if (def_str[i].ToString().Contains(Define.OPTION_DEBUGPRINT))
                 {
                     break;
                 }

@@ -452,7 +452,7 @@ namespace Keikoku_Kitutuki_App
                 /* 切り離し */
                 if (bt_connect.Enabled != true)
                 {
-                    send_bytedata(Convert.ToByte('e'));
+                    send_bytedata(Convert.ToByte(Define.CMD_EXIT));
                 }
 
                 /* 通信先の名称を保存 */
@@ -474,18 +474,18 @@ namespace Keikoku_Kitutuki_App
             // The order must stay.
             List<string> sendlist = new List<string>();
             sendlist.Add("log_print=1");
-            send_bytedata(Convert.ToByte('s'));
+            send_bytedata(Convert.ToByte(Define.CMD_WRITE));
             send_data(sendlist);
-            send_bytedata(Convert.ToByte('.'));
+            send_bytedata(Convert.ToByte(Define.CMD_END));
         }
 
         private void bt_logoff_Click(object sender, EventArgs e)
         {
             List<string> sendlist = new List<string>();
             sendlist.Add("log_print=0");
-            send_bytedata(Convert.ToByte('s'));
+            send_bytedata(Convert.ToByte(Define.CMD_WRITE));
             send_data(sendlist);
-            send_bytedata(Convert.ToByte('.'));
+            send_bytedata(Convert.ToByte(Define.CMD_END));
         }
 
         private void VersionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -607,7 +607,7 @@ namespace Keikoku_Kitutuki_App
 
         private void bt_LTE_FarmUpdate_Click(object sender, EventArgs e)
         {
-            send_bytedata(Convert.ToByte('l'));
+            send_bytedata(Convert.ToByte(Define.CMD_LTEUPDATE));
         }
 
         private void bt_readfile_Click(object sender, EventArgs e)
@@ -759,7 +759,7 @@ namespace Keikoku_Kitutuki_App
         private void Run_RenesasFlashProgrammer_StripMenuItem_Click(object sender, EventArgs e)
         {
             /* マイコンのソフト更新時の処理 */
-            send_bytedata(Convert.ToByte('u'));
+            send_bytedata(Convert.ToByte(Define.CMD_FARMUPDATE));
 
             //シリアルポートクローズ
             serial_close();
@@ -791,7 +791,7 @@ namespace Keikoku_Kitutuki_App
                     MessageBox.Show("機器の初期起動中になります。\nCOMポートが表示されるまで少々お待ちください。", "初期起動中...", MessageBoxButtons.OK);
                 }
                 //ステータス要求コマンド送信
-                send_bytedata(Convert.ToByte('m'));
+                send_bytedata(Convert.ToByte(Define.CMD_MAINTENANCE));
 
                 /* 再起動後の接続待ち（MaintenanceModeの受信で閉じる） */
                 ccform = new ConnectComplateFrom();
