@@ -299,7 +299,7 @@ namespace Keikoku_Kitutuki_App
                     wstr = str.Substring(len);
                     str = str.Substring(0, len);
 
-                    if (def_str[i].ToString().CompareTo(str) == 0)
+                    if (def_str[i].CompareTo(str) == 0)
                     {
                         break;
                     }
@@ -444,8 +444,6 @@ namespace Keikoku_Kitutuki_App
             // fw_version are never compared. uplist must hold at least valuelist.Count - 2
             // entries.
             int inx;
-            int i;
-            int val = 0;
             int cbsel = -1;
             int txsel = 0;
             string comp_value = null;
@@ -537,7 +535,6 @@ namespace Keikoku_Kitutuki_App
                     {
                         stocklist.Add(def_str[inx] + comp_value);
                     }
-                    val++;
                 }
             }
         }
@@ -1144,7 +1141,7 @@ namespace Keikoku_Kitutuki_App
                 {
                     tgt_list.Add(i);
                 }
-                if (def_str[i].ToString().Contains(Define.OPTION_DEBUGPRINT))
+                if (def_str[i].Contains(Define.OPTION_DEBUGPRINT))
                 {
                     break;
                 }
@@ -1205,13 +1202,12 @@ namespace Keikoku_Kitutuki_App
             else
             {
                 //数値のみかどうか調べる
-                string tmp = s;
                 // Char.IsDigit also accepts other Unicode decimal digits, such as full-width ones,
                 // which Convert.ToInt32 rejects, so true does not promise a parse. Signs, spaces
                 // and '.' give false.
-                for (int i = 0; i < tmp.Length; i++)
+                for (int i = 0; i < s.Length; i++)
                 {
-                    if (!Char.IsDigit(tmp[i]))
+                    if (!Char.IsDigit(s[i]))
                         //一文字でも数字でなければfalse
                         return false;
                 }

@@ -768,7 +768,7 @@ namespace Keikoku_Kitutuki_App
             Process ps = new Process();
             // This path is built from the current directory, not from the executable's folder, so
             // it depends on where the app was started.
-            ps.StartInfo.FileName = (Directory.GetCurrentDirectory()) + "\\update\\UsbfUpdater.exe";
+            ps.StartInfo.FileName = Directory.GetCurrentDirectory() + "\\update\\UsbfUpdater.exe";
 
             try
             {
