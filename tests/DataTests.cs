@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Keikoku_Kitutuki_App.Tests
 {
-    /// <summary>The rules the read, write and edit jobs rest on: Data's conversions and checks, ThresholdCheck.</summary>
+    /// <summary>The rules that reading, writing and editing rest on: Data's conversions and checks, ThresholdCheck.</summary>
     public class DataTests
     {
         // key=value lines of the child table, with some values given

@@ -8,7 +8,7 @@ using static Keikoku_Kitutuki_App.Tests.TestHelper;
 
 namespace Keikoku_Kitutuki_App.Tests
 {
-    /// <summary>Editing with checks (J4) and the mail box mode (J16).</summary>
+    /// <summary>Editing with checks and the mail box mode.</summary>
     public class EditTests
     {
         static void Edit(MainForm form, Control field, string text)
@@ -19,7 +19,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J4_ChangedFieldTurnsGreenAndAnOutOfRangeValueBlocksTheWrite()
+        public void ChangedFieldTurnsGreenAndAnOutOfRangeValueBlocksTheWrite()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -46,7 +46,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J4_KeyFiltersAreOnTheFieldsTheyFit()
+        public void KeyFiltersAreOnTheFieldsTheyFit()
         {
             using (MainForm form = NewForm())
             {
@@ -74,7 +74,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J16_ModeSwitchAndTheFixedMailForm()
+        public void ModeSwitchAndTheFixedMailForm()
         {
             using (MainForm form = NewForm())
             {

@@ -7,7 +7,7 @@ using static Keikoku_Kitutuki_App.Tests.TestHelper;
 
 namespace Keikoku_Kitutuki_App.Tests
 {
-    /// <summary>Saving a unit's settings to a .settings file and opening it again (J9, J10).</summary>
+    /// <summary>Saving a unit's settings to a .settings file and opening it again.</summary>
     public class FileTests
     {
         static string Saved(MainForm form, string name)
@@ -26,7 +26,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J9_J10_ParentSettingsSavedAndOpenedAgain()
+        public void ParentSettingsSavedAndOpenedAgain()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -51,7 +51,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J9_J10_ChildSettingsSavedAndOpenedAgain()
+        public void ChildSettingsSavedAndOpenedAgain()
         {
             using (Unit unit = new Unit("child"))
             using (MainForm form = NewForm())
@@ -76,7 +76,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J10_RefusedFileOrCancelledDialogLeavesTheForm()
+        public void RefusedFileOrCancelledDialogLeavesTheForm()
         {
             using (MainForm form = NewForm())
             {

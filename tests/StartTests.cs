@@ -8,7 +8,7 @@ namespace Keikoku_Kitutuki_App.Tests
     public class StartTests
     {
         [Fact]
-        public void J1_MainWindowOpensWithItsFieldsAndButtonsOff()
+        public void MainWindowOpensWithItsFieldsAndButtonsOff()
         {
             using (MainForm form = NewForm())
             {
@@ -26,7 +26,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
     
         [Fact]
-        public void J13_RenamedChannelIsShownAgainAtTheNextStart()
+        public void RenamedChannelIsShownAgainAtTheNextStart()
         {
             using (MainForm form = NewForm())
             {
@@ -47,7 +47,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J14_VersionDialogShowsTheProgramsVersion()
+        public void VersionDialogShowsTheProgramsVersion()
         {
             using (MainForm form = NewForm())
             {
@@ -57,7 +57,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J15_SettingsAreaFoldsAndOpens()
+        public void SettingsAreaFoldsAndOpens()
         {
             using (MainForm form = NewForm())
             {

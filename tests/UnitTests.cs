@@ -7,11 +7,11 @@ using static Keikoku_Kitutuki_App.Tests.TestHelper;
 
 namespace Keikoku_Kitutuki_App.Tests
 {
-    /// <summary>The jobs against the stand-in unit, through MainForm's own handlers.</summary>
+    /// <summary>Connecting to the stand-in unit and working it, through MainForm's own handlers.</summary>
     public class UnitTests
     {
         [Fact]
-        public void J2_ConnectSendsMAndShowsConnected()
+        public void ConnectSendsMAndShowsConnected()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -26,7 +26,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J2_SilentPortGivesTheComErrorAndResets()
+        public void SilentPortGivesTheComErrorAndResets()
         {
             Process silent = Process.Start(new ProcessStartInfo("python3",
                 "-c \"import os,pty,time; m,s=pty.openpty(); print(os.ttyname(s), flush=True); time.sleep(30)\"")
@@ -49,7 +49,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J3_ReadShowsAParentUnitsSettings()
+        public void ReadShowsAParentUnitsSettings()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -69,7 +69,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J3_ReadShowsAChildUnitsSettings()
+        public void ReadShowsAChildUnitsSettings()
         {
             using (Unit unit = new Unit("child"))
             using (MainForm form = NewForm())
@@ -88,7 +88,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J6_WriteSendsOnlyTheChangesAndTheUnitKeepsThem()
+        public void WriteSendsOnlyTheChangesAndTheUnitKeepsThem()
         {
             using (Unit unit = new Unit("child"))
             using (MainForm form = NewForm())
@@ -108,7 +108,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J6_UnknownKeyIsToldApartAsDataChangeError()
+        public void UnknownKeyIsToldApartAsDataChangeError()
         {
             using (Unit unit = new Unit("child"))
             using (MainForm form = NewForm())
@@ -122,7 +122,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J7_DefaultsShowInitFormUntilTheUnitAnswers()
+        public void DefaultsShowInitFormUntilTheUnitAnswers()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -143,7 +143,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J8_DisconnectAndClosingWhileConnectedSendE()
+        public void DisconnectAndClosingWhileConnectedSendE()
         {
             using (Unit unit = new Unit("parent"))
             {
@@ -165,7 +165,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J5_TargetButtonTogglesItsUseFlagWhichTheWriteSends()
+        public void TargetButtonTogglesItsUseFlagWhichTheWriteSends()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -190,7 +190,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J11_LogOnAndOffAreFramedWrites()
+        public void LogOnAndOffAreFramedWrites()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
@@ -206,7 +206,7 @@ namespace Keikoku_Kitutuki_App.Tests
         }
 
         [Fact]
-        public void J12_FirmwareUpdatesReopenThePortAndReconnect()
+        public void FirmwareUpdatesReopenThePortAndReconnect()
         {
             using (Unit unit = new Unit("parent"))
             using (MainForm form = NewForm())
